@@ -1,0 +1,9 @@
+namespace MustahsilWin
+{
+    internal class ArrayList : System.Collections.ArrayList
+    {
+        public ArrayList()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace MustahsilWin
+{
+    internal class txtIntTextBox
+    {
+        public txtIntTextBox()
+        {
+        }
+
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -452,7 +452,7 @@ namespace MustahsilWin
         public static bool WebServisBaglantisiVarmi()
         {
 
-            frmGiris.sezonKodu=ws.AktifSezonOku();
+            frmGiris.sezonKodu=ws.AktifSezon(frmGiris.appSifre);
             return true;
         }
 

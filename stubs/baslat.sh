@@ -9,6 +9,8 @@ mkdir -p "$kok/calisma"
 cd "$kok/calisma"
 mono "$kok/stubs/MustahsilWS/bin/Debug/net48/MustahsilWS.exe" 8731 mustahsilws.db mustahsil &
 ws=$!
-trap 'kill $ws 2>/dev/null' EXIT
+mono "$kok/stubs/SqlServer/bin/Debug/net48/SqlServer.exe" 14330 . &
+sql=$!
+trap 'kill $ws $sql 2>/dev/null' EXIT
 sleep 2
 mono "$kok/001_MustahsilWin/src/bin/Debug/net48/MustahsilWin.exe"

@@ -49,7 +49,7 @@ namespace MustahsilWin
 
                 if (rd.Read())
                 {
-                    if (rd["YONETICI"].ToString() == "1")
+                    if (rd["YONETICI"].ToString().ToUpper() == "TRUE" || rd["YONETICI"].ToString() == "1")
                         sonuc = true;
                     else
                         sonuc = false;

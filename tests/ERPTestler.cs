@@ -54,6 +54,7 @@ namespace MustahsilWin.Tests
             Assert.True(SQLLER.procedureVarmi("sp_MBT_MustahsilKaydetTek"));
             Assert.False(SQLLER.procedureVarmi("sp_MBT_LOGO_MustahsilKaydet"));
             Assert.False(SQLLER.triggerVarmi("TRG_YOK"));
+            Assert.False(SQLLER.tabloVarmi(null));
 
             Assert.True(SQLLER.SQLCalistir("INSERT INTO ZZZ_SEZON (SEZON,BIRIMNUMARASI) VALUES ('KIRAZ',1)"));
             // An existing table's script, turned into ALTER, is refused as SQL Server refuses it.

@@ -112,7 +112,7 @@ namespace MustahsilWin.Tests
             var ws = MustahsilOP.ws;
             Assert.Equal("http://localhost/yeni.zip", ws.DownloadUrl());
             Assert.True(ws.MustahsilCariKartAc("gizli", "C1", "ALI", "ADRES", "IZMIR", "KEMALPASA", "555", "B1", "VD", "VN", "111", "TR00", "B10", "S20", "1", "10", "20"));
-            Assert.False(ws.MustahsilCariKartAc("gizli", "C1", "VELI", "", "", "", "", "", "", "", "", "", "", "", "", "", ""));
+            Assert.False(ws.MustahsilCariKartAc("gizli", "C1", "VELI", "", "", "", "", "", null, null, "", "", "", "", "", "", ""));
             Assert.Equal(1, ws.MustahsilListesi("gizli", DateTime.Today).Tables[0].Rows.Count);
             Assert.True(ws.MustahsilDetayKaydet("gizli", "H10", "", "K1", "KIRAZ", "C1", "B1", DateTime.Today, 2, 100, 10, 0, 90, 5, 450, 0, "G1", "S1", DateTime.Now, new byte[] { 1, 2, 3 }));
             Assert.False(ws.MustahsilDetayKaydet("gizli", "H10", "", "K1", "KIRAZ", "C1", "B1", DateTime.Today, 2, 100, 10, 0, 90, 5, 450, 0, "G1", "S1", DateTime.Now, null));

@@ -175,8 +175,12 @@ CREATE TABLE IF NOT EXISTS MUSTAHSILDETAY (TAKIPGUID TEXT PRIMARY KEY, MASTERTAK
                     }
                 case "MustahsilCariKartAc":
                     p["KAYITTARIHI"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                    p["VERGIDAIRESI"] = p["VD"];
-                    p["VERGINUMARASI"] = p["VN"];
+                    // A null string is left out of the request, so VD and VN may be missing.
+                    string vd, vn;
+                    p.TryGetValue("VD", out vd);
+                    p.TryGetValue("VN", out vn);
+                    p["VERGIDAIRESI"] = vd;
+                    p["VERGINUMARASI"] = vn;
                     return Ekle("MUSTERILER", p, "MUSTERIKODU", "UNVAN", "ADRES", "IL", "ILCE", "TELEFON", "BOLGEKODU", "VERGIDAIRESI", "VERGINUMARASI",
                         "TCKIMLIKNUMARASI", "IBANNUMARASI", "BANKAKODU", "SUBEKODU", "HESAPNO", "NETBANKAKODU", "NETSUBEKODU", "KAYITTARIHI");
                 case "MustahsilDetayKaydet":

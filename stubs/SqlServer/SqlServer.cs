@@ -114,7 +114,10 @@ CREATE TABLE IF NOT EXISTS SQLSERVER_ROUTINES (NAME nvarchar(128) PRIMARY KEY, T
                     }
                 }
             }
-            catch (IOException) { }
+            catch (Exception)
+            {
+                // A broken or unreadable session is dropped; the server goes on.
+            }
             finally
             {
                 if (veritabani != null) veritabani.Dispose();

@@ -87,7 +87,7 @@ namespace System.Data.SqlServerCe
         public SqlCeConnection Connection { get; set; }
         public SqlCeParameterCollection Parameters { get; } = new SqlCeParameterCollection();
 
-        T Calistir<T>(Func<SqliteCommand, T> is_)
+        T Calistir<T>(Func<SqliteCommand, T> islem)
         {
             if (Connection == null || Connection.Sqlite == null)
                 throw new InvalidOperationException("The connection is not open.");
@@ -96,7 +96,7 @@ namespace System.Data.SqlServerCe
                 komut.Parameters.Add(new SqliteParameter(p.ParameterName, p.Value ?? DBNull.Value));
             try
             {
-                return is_(komut);
+                return islem(komut);
             }
             catch (SqliteException ex)
             {

@@ -57,6 +57,8 @@ namespace MustahsilWin.Stubs
             return Regex.Replace(s, @"\u0001(\d+)\u0001", m => literaller[int.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)]);
         }
 
+        static readonly Regex From = new Regex(@"\G\sFROM\b", IC);
+
         /// <summary>SELECT name=expression, ... becomes SELECT expression AS name, ...</summary>
         static string SecimAdlari(string s)
         {
@@ -70,7 +72,7 @@ namespace MustahsilWin.Stubs
                 if (c == '(') derinlik++;
                 else if (c == ')') derinlik--;
                 else if (derinlik == 0 && c == ',') { ogeler.Add(s.Substring(bas, i - bas)); bas = i + 1; }
-                else if (derinlik == 0 && Regex.IsMatch(s.Substring(i), @"^\sFROM\b", IC)) break;
+                else if (derinlik == 0 && From.IsMatch(s, i)) break;
             }
             ogeler.Add(s.Substring(bas, i - bas));
             var sonuc = new StringBuilder(s.Substring(0, select.Length));

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlServerCe;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace MustahsilWin
@@ -51,9 +50,9 @@ namespace MustahsilWin
         {
             KodlariDoldur(cmbBolge, "SELECT BOLGEKODU AS KOD FROM BOLGELER ORDER BY BOLGEKODU");
             KodlariDoldur(cmbStok, "SELECT STOKKODU AS KOD FROM STOKLAR ORDER BY STOKKODU");
+            MustahsilDetayReportLine evrak = EvrakGoster();
             if (evrakGoruntule)
             {
-                MustahsilDetayReportLine evrak = EvrakOku(masterTakipGuid);
                 if (evrak != null)
                 {
                     txtMusteriKodu.Text = evrak.MUSTERIKODU;
@@ -64,7 +63,6 @@ namespace MustahsilWin
                     c.Enabled = false;
                 Text = "MÜSTAHSİL EVRAK GÖRÜNTÜLEME";
             }
-            EvrakGoster();
         }
 
         /// <summary>Fills a combo box with the KOD column of a local query.</summary>
@@ -167,12 +165,13 @@ namespace MustahsilWin
             return evrak;
         }
 
-        private void EvrakGoster()
+        /// <summary>Shows the receipt's lines and totals, and hands back what it read.</summary>
+        private MustahsilDetayReportLine EvrakGoster()
         {
             lvDetay.Items.Clear();
             lblToplam.Text = "";
             MustahsilDetayReportLine evrak = EvrakOku(masterTakipGuid);
-            if (evrak == null) return;
+            if (evrak == null) return null;
             lblUnvan.Text = evrak.UNVAN;
             foreach (MustahsilDetayReportLine satir in evrak.Lists)
             {
@@ -186,6 +185,7 @@ namespace MustahsilWin
                 lvi.SubItems.Add(satir.NETTUTAR.ToString());
             }
             lblToplam.Text = "KASA: " + evrak.TOPLAMKASAADEDI + "   BRÜT: " + evrak.TOPLAMBRUTKG + "   DARA: " + evrak.TOPLAMBDARA + "   NET: " + evrak.TOPLAMNETKG + "   TUTAR: " + evrak.TOPLAMNETTUTAR;
+            return evrak;
         }
 
         private void BtnMusteriSec_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Data.SqlServerCe;
+using System.Security.Cryptography;
 
 namespace MustahsilWin
 {
@@ -28,7 +29,7 @@ namespace MustahsilWin
                     sorgu.Parameters.Add("@YONETICI", System.Data.SqlDbType.Int);
                     sorgu.Parameters["@KULLANICIKODU"].Value = KULLANICIKODU;
                     sorgu.Parameters["@KULLANICIADI"].Value = KULLANICIADI;
-                    sorgu.Parameters["@SIFRE"].Value = SIFRE;
+                    sorgu.Parameters["@SIFRE"].Value = SifreOzeti(SIFRE, null);
                     sorgu.Parameters["@YONETICI"].Value = YONETICI;
                     int sonuc = sorgu.ExecuteNonQuery();
                     baglan.Close();
@@ -56,7 +57,7 @@ namespace MustahsilWin
                     sorgu.Parameters.Add("@YONETICI", System.Data.SqlDbType.Int);
                     sorgu.Parameters["@KULLANICIKODU"].Value = KULLANICIKODU;
                     sorgu.Parameters["@KULLANICIADI"].Value = KULLANICIADI;
-                    sorgu.Parameters["@SIFRE"].Value = SIFRE;
+                    sorgu.Parameters["@SIFRE"].Value = SifreOzeti(SIFRE, null);
                     sorgu.Parameters["@YONETICI"].Value = YONETICI;
                     int sonuc = sorgu.ExecuteNonQuery();
                     baglan.Close();
@@ -72,6 +73,31 @@ namespace MustahsilWin
                 }
             }
             return Donus;
+        }
+        /// <summary>
+        /// The stored form of a password: a PBKDF2 (SHA-256) digest under a random salt, kept as
+        /// salt$digest in base64 (49 characters, within SIFRE's 50). A given salt gives the same text.
+        /// </summary>
+        private static string SifreOzeti(string sifre, byte[] tuz)
+        {
+            if (tuz == null)
+            {
+                tuz = new byte[18];
+                using (RandomNumberGenerator rastgele = RandomNumberGenerator.Create()) rastgele.GetBytes(tuz);
+            }
+            using (Rfc2898DeriveBytes ozet = new Rfc2898DeriveBytes(sifre ?? string.Empty, tuz, 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(tuz) + "$" + Convert.ToBase64String(ozet.GetBytes(18));
+        }
+        /// <summary>
+        /// True when the password gives the stored digest. A row saved before passwords were
+        /// hashed holds the password itself; it is compared as it is until the next pull from the
+        /// web service saves it again.
+        /// </summary>
+        private static bool SifreDogrumu(string sifre, string kayitli)
+        {
+            string[] parcalar = kayitli.Split('$');
+            if (parcalar.Length != 2 || parcalar[0].Length != 24 || parcalar[1].Length != 24) return kayitli == sifre;
+            return SifreOzeti(sifre, Convert.FromBase64String(parcalar[0])) == kayitli;
         }
         public static bool Varmi(string kullaniciAdi)
         {
@@ -103,11 +129,10 @@ namespace MustahsilWin
             try
             {
                 baglan.Open();
-                SqlCeCommand komut = new SqlCeCommand("SELECT * FROM KULLANICILAR WHERE KULLANICIKODU=@KULLANICIKODU AND SIFRE=@SIFRE", baglan);
+                SqlCeCommand komut = new SqlCeCommand("SELECT * FROM KULLANICILAR WHERE KULLANICIKODU=@KULLANICIKODU", baglan);
                 komut.Parameters.AddWithValue("@KULLANICIKODU", kullaniciAdi ?? string.Empty);
-                komut.Parameters.AddWithValue("@SIFRE", sifre ?? string.Empty);
                 SqlCeDataReader oku = komut.ExecuteReader();
-                if (oku.Read())
+                if (oku.Read() && SifreDogrumu(sifre ?? string.Empty, oku["SIFRE"].ToString()))
                 {
                     Donus = true;
                 }
@@ -127,11 +152,10 @@ namespace MustahsilWin
             try
             {
                 baglan.Open();
-                SqlCeCommand komut = new SqlCeCommand("SELECT * FROM KULLANICILAR WHERE KULLANICIKODU=@KULLANICIKODU AND SIFRE=@SIFRE", baglan);
+                SqlCeCommand komut = new SqlCeCommand("SELECT * FROM KULLANICILAR WHERE KULLANICIKODU=@KULLANICIKODU", baglan);
                 komut.Parameters.AddWithValue("@KULLANICIKODU", kullaniciAdi ?? string.Empty);
-                komut.Parameters.AddWithValue("@SIFRE", sifre ?? string.Empty);
                 SqlCeDataReader oku = komut.ExecuteReader();
-                if (oku.Read())
+                if (oku.Read() && SifreDogrumu(sifre ?? string.Empty, oku["SIFRE"].ToString()))
                 {
                     if (oku["YONETICI"].ToString()=="1")Donus = true;else Donus = false;
                 }

@@ -266,6 +266,7 @@ namespace MustahsilWin
                 command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
                 command.Parameters.AddWithValue("@BARKOD", BARKOD);
                 command.ExecuteNonQuery();
+                donecek = true;
 
 
 
@@ -554,9 +555,8 @@ namespace MustahsilWin
                 // MustahsilOP.SQLCalistir carries out the update on its own.
                 conn.Close();
                 donecek = true;
-                // If no detail row matched, KASAADEDI keeps its default "0". The header is then
-                // left untouched, but the method still returns true.
-                if (KASAADEDI != "0")
+                // If no detail row matched, every total keeps its default "0", so the header is
+                // set to zero. A line without crates still counts in the weights and the amount.
                 {
                     // Totals are spliced into the SQL text, not passed as parameters. Commas
                     // become dots so a sum read as "12,5" under a comma-decimal culture is written
@@ -635,8 +635,7 @@ namespace MustahsilWin
 
                 conn.Close();
                 donecek = true;
-                // A "0" crate sum (no detail rows) skips the update and still returns true.
-                if (KASAADEDI != "0")
+                // With no detail rows the totals are set to zero, as in the local version.
                 {
                     // Same text-built update as the local version. Commas become dots, FIRE is
                     // forced to 0, and quotes in the key are doubled.

@@ -12,9 +12,9 @@ namespace MustahsilWin.Tablolar
     {
 
     /// <summary>
-    /// Brings the helper tables and functions up to date. Existing tables and functions get their
-    /// script rewritten from CREATE to ALTER; missing ones are created. Replace is case-sensitive,
-    /// so mixed-case column names such as CreatedOn are not touched. Stored procedures are only
+    /// Brings the helper tables and functions up to date. Missing tables and functions are
+    /// created; an existing table gets the columns of its script that it lacks, and an existing
+    /// function gets its script rewritten from CREATE to ALTER. Stored procedures are only
     /// created when absent, so changes to their text never reach a database that already has them.
     /// Each step goes through SQLCalistir, which swallows SQL errors, so one failing step does not
     /// stop the rest and nothing reports it.
@@ -23,13 +23,13 @@ namespace MustahsilWin.Tablolar
     {
         // Order matters only loosely: these tables have no foreign keys between them, but the
         // procedures created below expect the detail and header tables to exist when they run.
-        SQLCalistir(tabloVarmi("ZZZ_KULLANICILAR") ? ZZZ_KULLANICILAR.Replace("CREATE", "ALTER") : ZZZ_KULLANICILAR);
-        SQLCalistir(tabloVarmi("ZZZ_SEZON") ? ZZZ_SEZON.Replace("CREATE", "ALTER") : ZZZ_SEZON);
-        SQLCalistir(tabloVarmi("ZZZ_AKTIFSEZON") ? ZZZ_AKTIFSEZON.Replace("CREATE", "ALTER") : ZZZ_AKTIFSEZON);
-        SQLCalistir(tabloVarmi("ZZZ_BOLGELER") ? ZZZ_BOLGELER.Replace("CREATE", "ALTER") : ZZZ_BOLGELER);
-        SQLCalistir(tabloVarmi("ZZZ_MUSTAHSILMASTER") ? ZZZ_MUSTAHSILMASTER.Replace("CREATE", "ALTER") : ZZZ_MUSTAHSILMASTER);
-        SQLCalistir(tabloVarmi("ZZZ_MUSTAHSILDETAY") ? ZZZ_MUSTAHSILDETAY.Replace("CREATE", "ALTER") : ZZZ_MUSTAHSILDETAY);
-        SQLCalistir(tabloVarmi("ZZZ_MUSTAHSILKASA") ? ZZZ_MUSTAHSILKASA.Replace("CREATE", "ALTER") : ZZZ_MUSTAHSILKASA);
+        if (tabloVarmi("ZZZ_KULLANICILAR")) eksikKolonlariEkle("ZZZ_KULLANICILAR", ZZZ_KULLANICILAR); else SQLCalistir(ZZZ_KULLANICILAR);
+        if (tabloVarmi("ZZZ_SEZON")) eksikKolonlariEkle("ZZZ_SEZON", ZZZ_SEZON); else SQLCalistir(ZZZ_SEZON);
+        if (tabloVarmi("ZZZ_AKTIFSEZON")) eksikKolonlariEkle("ZZZ_AKTIFSEZON", ZZZ_AKTIFSEZON); else SQLCalistir(ZZZ_AKTIFSEZON);
+        if (tabloVarmi("ZZZ_BOLGELER")) eksikKolonlariEkle("ZZZ_BOLGELER", ZZZ_BOLGELER); else SQLCalistir(ZZZ_BOLGELER);
+        if (tabloVarmi("ZZZ_MUSTAHSILMASTER")) eksikKolonlariEkle("ZZZ_MUSTAHSILMASTER", ZZZ_MUSTAHSILMASTER); else SQLCalistir(ZZZ_MUSTAHSILMASTER);
+        if (tabloVarmi("ZZZ_MUSTAHSILDETAY")) eksikKolonlariEkle("ZZZ_MUSTAHSILDETAY", ZZZ_MUSTAHSILDETAY); else SQLCalistir(ZZZ_MUSTAHSILDETAY);
+        if (tabloVarmi("ZZZ_MUSTAHSILKASA")) eksikKolonlariEkle("ZZZ_MUSTAHSILKASA", ZZZ_MUSTAHSILKASA); else SQLCalistir(ZZZ_MUSTAHSILKASA);
         // Functions are re-sent on every run with ALTER, so edits to fn_nvarcharToInt and
         // MustahsilVadeTarihi do reach existing databases, unlike the procedures.
         SQLCalistir(fonksiyonVarmi("fn_nvarcharToInt") ? fn_nvarcharToInt.Replace("CREATE", "ALTER") : fn_nvarcharToInt);
@@ -49,6 +49,20 @@ namespace MustahsilWin.Tablolar
         {
             if (!procedureVarmi("sp_MBT_LOGO_MustahsilKaydet"))
                 SQLCalistir(sp_MBT_LOGO_MustahsilKaydet);
+        }
+    }
+
+    /// <summary>
+    /// Adds to an existing table each column of its CREATE TABLE script that it does not have,
+    /// one ALTER TABLE ... ADD each, with the type the script gives it.
+    /// </summary>
+    public static void eksikKolonlariEkle(string TabloAdi, string tablo)
+    {
+        foreach (string satir in tablo.Split('\n'))
+        {
+            string kolon = satir.Trim();
+            if (kolon.StartsWith("[") && kolon.EndsWith(",") && !kolonVarmi(TabloAdi, kolon.Substring(1, kolon.IndexOf(']') - 1)))
+                SQLCalistir("ALTER TABLE [dbo].[" + TabloAdi + "] ADD " + kolon.TrimEnd(','));
         }
     }
 
@@ -471,6 +485,7 @@ BEGIN
        -- SET NOCOUNT ON added to prevent extra result sets from
 	   -- interfering with SELECT statements.
 		SET NOCOUNT ON;
+		SET XACT_ABORT ON;
 		-- gelen fis Numarasına göre evrak aktaracagız....
 		DECLARE @SUBE_KODU INT
 		SET @SUBE_KODU=32767
@@ -640,6 +655,8 @@ BEGIN
 		--SET @TRIGGERKAPAT='DISABLE TRIGGER NLTTBLMUSTAHSI ON TBLMUSTAHSI'
 		--EXECUTE sp_executesql @TRIGGERKAPAT
 		--
+		-- Every row of the posting goes in, or none: an error in any insert below rolls all back.
+		BEGIN TRANSACTION
 		INSERT INTO [dbo].[TBLMUSTAHSI]
            ([SUBE_KODU]
            ,[FATIRS_NO]
@@ -1543,6 +1560,7 @@ BEGIN
 		   --BIZIM TARAFI ISARETLE
 		   UPDATE ZZZ_MUSTAHSILMASTER SET AKTARILDI=1,NETSISFISNO=@NETSISFISNO,BRUTTUTAR=@BRUTTUTAR,STOPAJ=@STOPAJ,BORSA=@BORSA,BAGKURKESINTI=@BAGKURKESINTISI,FON=0 WHERE TAKIPGUID=@MASTERTAKIPGUID
            UPDATE ZZZ_MUSTAHSILDETAY SET AKTARILDI=1,NETSISFISNO=@NETSISFISNO,BRUTTUTAR=@BRUTTUTAR,STOPAJ=@STOPAJ,BORSA=@BORSA,BAGKURKESINTI=@BAGKURKESINTISI,FON=0 WHERE TAKIPGUID=@TAKIPGUID
+		   COMMIT TRANSACTION
 
 		  -- SELECT @BRUTTUTAR,@NETTUTAR,@NETMIKTAR
 
@@ -1561,6 +1579,7 @@ BEGIN
        -- SET NOCOUNT ON added to prevent extra result sets from
 	   -- interfering with SELECT statements.
 		SET NOCOUNT ON;
+		SET XACT_ABORT ON;
 		-- gelen fis Numarasına göre evrak aktaracagız....
 		DECLARE @SUBE_KODU INT
 		SET @SUBE_KODU=32767
@@ -1691,6 +1710,8 @@ BEGIN
 		--SET @TRIGGERKAPAT='DISABLE TRIGGER NLTTBLMUSTAHSI ON TBLMUSTAHSI'
 		--EXECUTE sp_executesql @TRIGGERKAPAT
 		--
+		-- Every row of the posting goes in, or none: an error in any insert below rolls all back.
+		BEGIN TRANSACTION
 		INSERT INTO [dbo].[TBLMUSTAHSI]
            ([SUBE_KODU]
            ,[FATIRS_NO]
@@ -2594,6 +2615,7 @@ BEGIN
 		   --BIZIM TARAFI ISARETLE
 		   UPDATE ZZZ_MUSTAHSILMASTER SET AKTARILDI=1,NETSISFISNO=@NETSISFISNO,BRUTTUTAR=@BRUTTUTAR,STOPAJ=@STOPAJ,BORSA=@BORSA,BAGKURKESINTI=@BAGKURKESINTISI,FON=0 WHERE TAKIPGUID=@MASTERTAKIPGUID
            UPDATE ZZZ_MUSTAHSILDETAY SET AKTARILDI=1,NETSISFISNO=@NETSISFISNO,BRUTTUTAR=@BRUTTUTAR,STOPAJ=@STOPAJ,BORSA=@BORSA,BAGKURKESINTI=@BAGKURKESINTISI,FON=0 WHERE TAKIPGUID=@TAKIPGUID
+		   COMMIT TRANSACTION
 
 		  -- SELECT @BRUTTUTAR,@NETTUTAR,@NETMIKTAR
 

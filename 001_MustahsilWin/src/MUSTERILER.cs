@@ -104,9 +104,7 @@ namespace MustahsilWin
                 try
                 {
                     Baglanti.Open();
-                    // VERGIDAIRESI is bound below but not assigned in this statement, so an update
-                    // leaves the stored tax office unchanged.
-                    string Sql = "UPDATE MUSTERILER SET UNVAN=@UNVAN,ADRES=@ADRES,IL=@IL,ILCE=@ILCE,VERGINUMARASI=@VERGINUMARASI,TCKIMLIKNUMARASI=@TCKIMLIKNUMARASI,TELEFON=@TELEFON,BOLGEKODU=@BOLGEKODU,YENIKAYITMI=@YENIKAYITMI,KAYITTARIHI=@KAYITTARIHI,DUZELTMETARIHI=@DUZELTMETARIHI,IBANNUMARASI=@IBANNUMARASI,ODEMEVADESI=@ODEMEVADESI,BANKAKODU=@BANKAKODU,SUBEKODU=@SUBEKODU,HESAPNO=@HESAPNO,NETBANKAKODU=@NETBANKAKODU,NETSUBEKODU=@NETSUBEKODU WHERE MUSTERIKODU=@MUSTERIKODU";
+                    string Sql = "UPDATE MUSTERILER SET UNVAN=@UNVAN,ADRES=@ADRES,IL=@IL,ILCE=@ILCE,VERGIDAIRESI=@VERGIDAIRESI,VERGINUMARASI=@VERGINUMARASI,TCKIMLIKNUMARASI=@TCKIMLIKNUMARASI,TELEFON=@TELEFON,BOLGEKODU=@BOLGEKODU,YENIKAYITMI=@YENIKAYITMI,KAYITTARIHI=@KAYITTARIHI,DUZELTMETARIHI=@DUZELTMETARIHI,IBANNUMARASI=@IBANNUMARASI,ODEMEVADESI=@ODEMEVADESI,BANKAKODU=@BANKAKODU,SUBEKODU=@SUBEKODU,HESAPNO=@HESAPNO,NETBANKAKODU=@NETBANKAKODU,NETSUBEKODU=@NETSUBEKODU WHERE MUSTERIKODU=@MUSTERIKODU";
                     SqlCeCommand Komut = new SqlCeCommand(Sql, Baglanti);
                     Komut.Parameters.Add("@MUSTERIKODU", SqlDbType.NVarChar);
                     Komut.Parameters.Add("@UNVAN", SqlDbType.NVarChar);
@@ -458,10 +456,9 @@ namespace MustahsilWin
             Baglanti.Open();
             try
             {
-                // Ordering by DUZELTMETARIHI first means a row with a newer KAYITTARIHI but older
-                // DUZELTMETARIHI is never chosen. For example, rows (kayit 5th, duzeltme 3rd) and
-                // (kayit 1st, duzeltme 4th) yield the 4th, not the 5th.
-                SqlCeDataReader Dr = new SqlCeCommand("SELECT TOP 1 KAYITTARIHI,DUZELTMETARIHI FROM MUSTERILER WHERE KAYITTARIHI IS NOT NULL AND DUZELTMETARIHI IS NOT NULL ORDER BY DUZELTMETARIHI DESC,KAYITTARIHI DESC", Baglanti).ExecuteReader();
+                // Rows are ordered by the later of their two dates. For example, rows (kayit 5th,
+                // duzeltme 3rd) and (kayit 1st, duzeltme 4th) yield the 5th.
+                SqlCeDataReader Dr = new SqlCeCommand("SELECT TOP 1 KAYITTARIHI,DUZELTMETARIHI FROM MUSTERILER WHERE KAYITTARIHI IS NOT NULL AND DUZELTMETARIHI IS NOT NULL ORDER BY CASE WHEN DUZELTMETARIHI >= KAYITTARIHI THEN DUZELTMETARIHI ELSE KAYITTARIHI END DESC", Baglanti).ExecuteReader();
                 if (Dr.Read())
                 {
                     // Values round-trip through ToString and DateTime.Parse, so they depend on the

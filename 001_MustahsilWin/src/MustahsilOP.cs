@@ -471,7 +471,7 @@ namespace MustahsilWin
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                alinanVeriSayisi = i;
+                alinanVeriSayisi = i + 1;
                 System.Data.DataRow dr = dt.Rows[i];
                 if (dr.RowState != DataRowState.Deleted)
                 {
@@ -505,7 +505,7 @@ namespace MustahsilWin
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                alinanVeriSayisi = i;
+                alinanVeriSayisi = i + 1;
                 System.Data.DataRow dr = dt.Rows[i];
                 if (dr.RowState != DataRowState.Deleted)
                 {
@@ -535,7 +535,7 @@ namespace MustahsilWin
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                alinanVeriSayisi = i;
+                alinanVeriSayisi = i + 1;
                 System.Data.DataRow dr = dt.Rows[i];
                 if (dr.RowState != DataRowState.Deleted)
                 {
@@ -565,7 +565,7 @@ namespace MustahsilWin
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                alinanVeriSayisi = i;
+                alinanVeriSayisi = i + 1;
                 System.Data.DataRow dr = dt.Rows[i];
                 if (dr.RowState != DataRowState.Deleted)
                 {
@@ -592,7 +592,7 @@ namespace MustahsilWin
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                alinanVeriSayisi = i;
+                alinanVeriSayisi = i + 1;
                 System.Data.DataRow dr = dt.Rows[i];
                 if (dr.RowState != DataRowState.Deleted)
                 {
@@ -608,7 +608,7 @@ namespace MustahsilWin
                         DUZELTMETARIHI = DateTime.Parse(dr["DUZELTMETARIHI"].ToString());
                     }
 
-                    MUSTERILER.Kaydet(dr["MUSTERIKODU"].ToString(), dr["UNVAN"].ToString(), dr["ADRES"].ToString(), dr["IL"].ToString(), dr["ILCE"].ToString(), dr["VERGIDAIRESI"].ToString(), dr["VERGINUMARASI"].ToString(), dr["TCKIMLIKNUMARASI"].ToString(), dr["TELEFON"].ToString(), dr["BOLGEKODU"].ToString(), 0, KAYITTARIHI, DUZELTMETARIHI, dr["IBANNUMARASI"].ToString(), dr["BANKAKODU"].ToString(), dr["SUBEKODU"].ToString(), dr["HESAPNO"].ToString(), int.Parse(dr["ODEMEVADESI"].ToString()), dr["NETBANKAKODU"].ToString(), dr["NETSUBEKODU"].ToString());
+                    MUSTERILER.Kaydet(dr["MUSTERIKODU"].ToString(), dr["UNVAN"].ToString(), dr["ADRES"].ToString(), dr["IL"].ToString(), dr["ILCE"].ToString(), dr["VERGIDAIRESI"].ToString(), dr["VERGINUMARASI"].ToString(), dr["TCKIMLIKNUMARASI"].ToString(), dr["TELEFON"].ToString(), dr["BOLGEKODU"].ToString(), 0, KAYITTARIHI, DUZELTMETARIHI, dr["IBANNUMARASI"].ToString(), dr["BANKAKODU"].ToString(), dr["SUBEKODU"].ToString(), dr["HESAPNO"].ToString(), (dr["ODEMEVADESI"].ToString() != "" ? int.Parse(dr["ODEMEVADESI"].ToString()) : 0), dr["NETBANKAKODU"].ToString(), dr["NETSUBEKODU"].ToString());
                 }
                 else
                 {

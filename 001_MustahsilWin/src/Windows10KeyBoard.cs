@@ -32,7 +32,7 @@ namespace MustahsilWin
             // A keyboard opened elsewhere leaves keyboardProc null and stays open.
             if (IsKeyboardOpen() && keyboardProc != null)
             {
-                keyboardProc.Kill();
+                if (!keyboardProc.HasExited) keyboardProc.Kill();
                 keyboardProc.Dispose();
                 keyboardProc.Close();
                 keyboardProc = null;

@@ -85,7 +85,7 @@ namespace MustahsilWin
 				this.btnNetKG.Text = "NET KG :" + num4.ToString();
 				this.btnNetTutar.Text = num5.ToString();
 			}
-			catch (SqlCeException ex)
+			catch (Exception ex)
 			{
 				sqlCeConnection.Close();
 				new frmMessageBox(ex.Message.ToString()).ShowDialog();

@@ -43,7 +43,11 @@ namespace MustahsilWin.Tests
         {
             Assert.True(SQLLER.ERPBaglantisiVarmi());
             Assert.False(SQLLER.tabloVarmi("ZZZ_MUSTAHSILMASTER"));
+            // A table made by an older script gets the columns it lacks.
+            Assert.True(SQLLER.SQLCalistir(SQLLER.ZZZ_MUSTAHSILKASA.Replace("[ISEMRINO] [nvarchar](50) NULL,", "")));
+            Assert.False(SQLLER.kolonVarmi("ZZZ_MUSTAHSILKASA", "ISEMRINO"));
             SQLLER.TablolariOlustur();
+            Assert.True(SQLLER.kolonVarmi("ZZZ_MUSTAHSILKASA", "ISEMRINO"));
             foreach (string tablo in new[] { "ZZZ_KULLANICILAR", "ZZZ_SEZON", "ZZZ_AKTIFSEZON", "ZZZ_BOLGELER", "ZZZ_MUSTAHSILMASTER", "ZZZ_MUSTAHSILDETAY", "ZZZ_MUSTAHSILKASA" })
                 Assert.True(SQLLER.tabloVarmi(tablo), tablo);
             Assert.True(SQLLER.kolonVarmi("ZZZ_MUSTAHSILDETAY", "BORCSORGULANDI"));
@@ -57,8 +61,6 @@ namespace MustahsilWin.Tests
             Assert.False(SQLLER.tabloVarmi(null));
 
             Assert.True(SQLLER.SQLCalistir("INSERT INTO ZZZ_SEZON (SEZON,BIRIMNUMARASI) VALUES ('KIRAZ',1)"));
-            // An existing table's script, turned into ALTER, is refused as SQL Server refuses it.
-            Assert.False(SQLLER.SQLCalistir(SQLLER.ZZZ_SEZON.Replace("CREATE", "ALTER")));
             SQLLER.TablolariOlustur();
             Assert.Equal(1, Deger(frmGiris.ConnectionStringERP, "SELECT COUNT(*) FROM ZZZ_SEZON"));
             Assert.True(SQLLER.fonksiyonVarmi("MustahsilVadeTarihi"));

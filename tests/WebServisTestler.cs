@@ -50,7 +50,7 @@ namespace MustahsilWin.Tests
                  "INSERT INTO BANKASUBELERI VALUES ('10','20','S20','KEMALPASA');" +
                  "INSERT INTO BOLGELER VALUES ('B1','BOLGE 1','H10','K10','KIRAZ');" +
                  "INSERT INTO MUSTERILER (MUSTERIKODU,UNVAN,TCKIMLIKNUMARASI,BOLGEKODU,KAYITTARIHI,DUZELTMETARIHI,ODEMEVADESI) VALUES" +
-                 " ('M1','ALI','111','B1','" + bugun + " 08:00:00',NULL,30),('M2','VELI','222','B1','2025-01-01','" + bugun + " 09:30:00',0)," +
+                 " ('M1','ALI','111','B1','" + bugun + " 08:00:00',NULL,30),('M2','VELI','222','B1','2025-01-01','" + bugun + " 09:30:00',NULL)," +
                  " ('M3','ESKI','333','B1','2025-01-01','2025-02-01',0)");
             frmGiris.ConnectionString = "Data Source=" + Path.Combine(Path.GetTempPath(), "cek-" + Guid.NewGuid().ToString("N") + ".sdf");
             frmGiris.ConnectionStringERP = "Data Source=127.0.0.1,1;Initial Catalog=ERP;User ID=sa;Password=sa;Connect Timeout=1";

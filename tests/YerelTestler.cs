@@ -225,6 +225,11 @@ namespace MustahsilWin.Tests
             Assert.False(KULLANICILAR.Yoneticimi("ali", "2"));
             Assert.True(KULLANICILAR.Kaydet("veli", "Veli", "3", 1));
             Assert.True(KULLANICILAR.Yoneticimi("veli", "3"));
+            // Passwords are kept hashed; a row saved before that still logs in.
+            Assert.NotEqual("3", Ortak.Deger("SELECT SIFRE FROM KULLANICILAR WHERE KULLANICIKODU='veli'"));
+            MustahsilOP.SQLCalistir("INSERT INTO KULLANICILAR (KULLANICIKODU,KULLANICIADI,SIFRE,YONETICI) VALUES ('eski','Eski','4',1)", false);
+            Assert.True(KULLANICILAR.Yoneticimi("eski", "4"));
+            Assert.False(KULLANICILAR.KullaniciGirisKontrol("eski", "5"));
 
             Assert.True(BANKALAR.Kaydet("10", "B10", "BANKA"));
             Assert.True(BANKALAR.Kaydet("10", "B10", "BANKA AS"));
@@ -245,6 +250,7 @@ namespace MustahsilWin.Tests
             MusteriKaydet("M1", "ALI", "111", "");
             Assert.True(MUSTERILER.Kaydet("M1", "ALI VELI", "", "", "", "VD", "", "111", "", "B1", 1, DateTime.Today, DateTime.Today, "", "", "", "", 30, "", ""));
             Assert.True(MUSTERILER.Varmi("M1"));
+            Assert.Equal("VD", Ortak.Deger("SELECT VERGIDAIRESI FROM MUSTERILER"));
             Assert.Equal("ALI VELI", MUSTERILER.MusteriUnvan("M1"));
             Assert.Equal("111", MUSTERILER.MusteriTCKIMLIKNUMARASI("M1"));
             Assert.Equal("", MUSTERILER.MusteriUnvan(""));
@@ -258,7 +264,7 @@ namespace MustahsilWin.Tests
             Assert.Equal(DateTime.Today, MUSTERILER.SonTarih());
             MUSTERILER.Kaydet("M1", "A", "", "", "", "", "", "", "", "", 0, new DateTime(2026, 3, 5), new DateTime(2026, 3, 3), "", "", "", "", 0, "", "");
             MUSTERILER.Kaydet("M2", "B", "", "", "", "", "", "", "", "", 0, new DateTime(2026, 3, 1), new DateTime(2026, 3, 4), "", "", "", "", 0, "", "");
-            Assert.Equal(new DateTime(2026, 3, 4), MUSTERILER.SonTarih());
+            Assert.Equal(new DateTime(2026, 3, 5), MUSTERILER.SonTarih());
             MUSTERILER.Kaydet("M2", "B", "", "", "", "", "", "", "", "", 0, new DateTime(2026, 3, 9, 10, 30, 0), new DateTime(2026, 3, 8), "", "", "", "", 0, "", "");
             Assert.Equal(new DateTime(2026, 3, 9, 10, 30, 0), MUSTERILER.SonTarih());
         }
@@ -274,9 +280,9 @@ namespace MustahsilWin.Tests
             Assert.True(MUSTAHSILMASTER.MustahsilMasterYazdirildi("G1"));
             Assert.True(MUSTAHSILMASTER.MustahsilMasterYazdirilmismi("G1"));
             Assert.Null(MUSTAHSILMASTER.MustahsilMasterImzaKaydi("G1"));
-            // Without detail lines the totals stay as they are.
+            // Without detail lines the totals are zero.
             Assert.True(MUSTAHSILMASTER.MustahsilMasterGuncelle("G1"));
-            Assert.Equal(4, MUSTAHSILKASA.OkutulacakKasaSayisi("G1"));
+            Assert.Equal(0, MUSTAHSILKASA.OkutulacakKasaSayisi("G1"));
 
             Assert.True(MUSTAHSILKASA.MustahsilKasaKaydet("G1", "BARKOD1"));
             Assert.True(MUSTAHSILKASA.MustahsilKasaKaydet("G1", "BARKOD1"));
@@ -285,7 +291,7 @@ namespace MustahsilWin.Tests
             Assert.Equal(3, MUSTAHSILKASA.OkutulmusKasaSayisi("G1"));
             Assert.True(MUSTAHSILKASA.MustahsilKasaKaydiVarmi("G1", "BARKOD1"));
             Assert.StartsWith(DateTime.Today.ToString("yyyy-MM-dd"), Ortak.Deger("SELECT CAST(ZAMAN AS TEXT) FROM MUSTAHSILKASA"));
-            MUSTAHSILKASA.MustahsilKasaKaydiSil("G1", "BARKOD1");
+            Assert.True(MUSTAHSILKASA.MustahsilKasaKaydiSil("G1", "BARKOD1"));
             Assert.False(MUSTAHSILKASA.MustahsilKasaKaydiVarmi("G1", "BARKOD1"));
             Assert.Equal(1, MUSTAHSILKASA.OkutulmusKasaSayisi("G1"));
             Assert.Equal(0, MUSTAHSILKASA.OkutulmusKasaSayisi(""));

@@ -13,4 +13,4 @@ mono "$kok/stubs/SqlServer/bin/Debug/net48/SqlServer.exe" 14330 . &
 sql=$!
 trap 'kill $ws $sql 2>/dev/null' EXIT
 sleep 2
-mono "$kok/001_MustahsilWin/src/bin/Debug/net48/MustahsilWin.exe"
+mono "$kok/MustahsilWin/bin/Debug/net48/MustahsilWin.exe"

@@ -19,33 +19,31 @@ namespace MustahsilWin
 
 		private void Listele(DateTime BaslangicTarihi, DateTime BitisTarihi)
 		{
-			string text = "";
-			string text2 = "";
-			text = string.Format("{0:yyyy-MM-dd 00:00:00}", BaslangicTarihi);
+			string baslangic = string.Format("{0:yyyy-MM-dd 00:00:00}", BaslangicTarihi);
 			// The range runs from midnight of the start day to 23:59:00 of the end day, and
 			// BETWEEN includes both ends.
-			text2 = string.Format("{0:yyyy-MM-dd 23:59:00}", BitisTarihi);
-			string text3 = " AND MM.TARIH BETWEEN @baslangic AND @bitis";
+			string bitis = string.Format("{0:yyyy-MM-dd 23:59:00}", BitisTarihi);
+			string tarihKosulu = " AND MM.TARIH BETWEEN @baslangic AND @bitis";
 			// FIYAT is the unit price, NETTUTAR/NETKG; for example, 1500 / 300 gives 5. Newest
 			// receipts come first.
-			string cmdText = "SELECT M.UNVAN,M.TCKIMLIKNUMARASI,M.YENIKAYITMI,MM.*,(MM.NETTUTAR/MM.NETKG) AS FIYAT " + " FROM MUSTERILER M,MUSTAHSILMASTER MM WHERE M.MUSTERIKODU=MM.MUSTERIKODU " + text3 + " order by MM.ZAMAN DESC";
+			string cmdText = "SELECT M.UNVAN,M.TCKIMLIKNUMARASI,M.YENIKAYITMI,MM.*,(MM.NETTUTAR/MM.NETKG) AS FIYAT " + " FROM MUSTERILER M,MUSTAHSILMASTER MM WHERE M.MUSTERIKODU=MM.MUSTERIKODU " + tarihKosulu + " order by MM.ZAMAN DESC";
 			SqlCeConnection sqlCeConnection = new SqlCeConnection(frmGiris.ConnectionString);
 			try
 			{
 				sqlCeConnection.Open();
 				SqlCeCommand sqlCeCommand = new SqlCeCommand(cmdText, sqlCeConnection);
 				// Dates go in as yyyy-MM-dd text parameters, not spliced into the SQL.
-				sqlCeCommand.Parameters.AddWithValue("@baslangic", text);
-				sqlCeCommand.Parameters.AddWithValue("@bitis", text2);
+				sqlCeCommand.Parameters.AddWithValue("@baslangic", baslangic);
+				sqlCeCommand.Parameters.AddWithValue("@bitis", bitis);
 				SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 				// The list is cleared only after the query has run, so a failed query leaves the
 				// earlier rows.
 				this.lvListe.Items.Clear();
-				double num = 0.0;
-				double num2 = 0.0;
-				double num3 = 0.0;
-				double num4 = 0.0;
-				double num5 = 0.0;
+				double toplamKasaAdedi = 0.0;
+				double toplamBrutKG = 0.0;
+				double toplamDara = 0.0;
+				double toplamNetKG = 0.0;
+				double toplamNetTutar = 0.0;
 				while (sqlCeDataReader.Read())
 				{
 					// TAKIPGUID must stay the first column, because LvListe_Click reads
@@ -71,19 +69,19 @@ namespace MustahsilWin
 					// Values are parsed back with the culture named by
 					// frmGiris.isletimSistemiDili, so its decimal separator must match the one
 					// ToString produced.
-					num += double.Parse(sqlCeDataReader["KASAADEDI"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
-					num2 += double.Parse(sqlCeDataReader["BRUTKG"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
-					num3 += double.Parse(sqlCeDataReader["DARA"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
-					num4 += double.Parse(sqlCeDataReader["NETKG"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
-					num5 += double.Parse(sqlCeDataReader["NETTUTAR"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
+					toplamKasaAdedi += double.Parse(sqlCeDataReader["KASAADEDI"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
+					toplamBrutKG += double.Parse(sqlCeDataReader["BRUTKG"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
+					toplamDara += double.Parse(sqlCeDataReader["DARA"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
+					toplamNetKG += double.Parse(sqlCeDataReader["NETKG"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
+					toplamNetTutar += double.Parse(sqlCeDataReader["NETTUTAR"].ToString(), new CultureInfo(frmGiris.isletimSistemiDili));
 				}
 				sqlCeDataReader.Close();
 				sqlCeConnection.Close();
-				this.btnToplamKasaAdedi.Text = "TOPLAM KASA ADEDI :" + num.ToString();
-				this.btnBrutKG.Text = "BRUT KG : " + num2.ToString();
-				this.btnDara.Text = "DARA KG :" + num3.ToString();
-				this.btnNetKG.Text = "NET KG :" + num4.ToString();
-				this.btnNetTutar.Text = num5.ToString();
+				this.btnToplamKasaAdedi.Text = "TOPLAM KASA ADEDI :" + toplamKasaAdedi.ToString();
+				this.btnBrutKG.Text = "BRUT KG : " + toplamBrutKG.ToString();
+				this.btnDara.Text = "DARA KG :" + toplamDara.ToString();
+				this.btnNetKG.Text = "NET KG :" + toplamNetKG.ToString();
+				this.btnNetTutar.Text = toplamNetTutar.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -95,7 +93,6 @@ namespace MustahsilWin
 		private void LvListe_Click(object sender, EventArgs e)
 		{
 			string secilenSatirID = "";
-			string text = "";
 			for (int i = 0; i < this.lvListe.Items.Count; i++)
 			{
 				if (this.lvListe.Items[i].Selected)

@@ -10,7 +10,7 @@ namespace MustahsilWin
     public class MUSTAHSILKASA
     {
         public int ID { get; set; }
-        public string TAKIPGUD { get; set; }
+        public string TAKIPGUID { get; set; }
         public string BARKOD { get; set; }
         public DateTime ZAMAN { get; set; }
         public int AKTARILDI { get; set; }
@@ -22,11 +22,11 @@ namespace MustahsilWin
         /// Stores one scanned crate barcode under a header key. Returns false for an empty key or
         /// barcode, or when the insert fails with a SqlCeException.
         /// </summary>
-        public static bool MustahsilKasaKaydet(string TAKIPGUD, string BARKOD)
+        public static bool MustahsilKasaKaydet(string TAKIPGUID, string BARKOD)
         {
             bool donecek = false;
             // Empty strings are rejected here, but null is not checked.
-            if (TAKIPGUD == "" || BARKOD == "")
+            if (TAKIPGUID == "" || BARKOD == "")
                 return false;
 
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ConnectionString);
@@ -45,7 +45,7 @@ namespace MustahsilWin
                 InsertCommand.Parameters.Add("@TAKIPGUID", System.Data.SqlDbType.NVarChar);
                 InsertCommand.Parameters.Add("@BARKOD", System.Data.SqlDbType.NVarChar);
 
-                InsertCommand.Parameters["@TAKIPGUID"].Value = TAKIPGUD;
+                InsertCommand.Parameters["@TAKIPGUID"].Value = TAKIPGUID;
                 InsertCommand.Parameters["@BARKOD"].Value = BARKOD;
 
 
@@ -83,10 +83,10 @@ namespace MustahsilWin
         /// Returns the crate count recorded on the header. Returns 0 for an empty key, a missing
         /// header or any error.
         /// </summary>
-        public static int OkutulacakKasaSayisi(string TAKIPGUD)
+        public static int OkutulacakKasaSayisi(string TAKIPGUID)
         {
             int sonuc = 0;
-            if (TAKIPGUD == "")
+            if (TAKIPGUID == "")
                 return 0;
 
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ConnectionString);
@@ -99,7 +99,7 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
 
 
                 SqlCeDataReader reader = command.ExecuteReader();
@@ -139,10 +139,10 @@ namespace MustahsilWin
         /// Returns how many crate rows are stored under the key. This gives the scanned count that
         /// is set against OkutulacakKasaSayisi.
         /// </summary>
-        public static int OkutulmusKasaSayisi(string TAKIPGUD)
+        public static int OkutulmusKasaSayisi(string TAKIPGUID)
         {
             int sonuc = 0;
-            if (TAKIPGUD == "")
+            if (TAKIPGUID == "")
                 return 0;
 
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ConnectionString);
@@ -156,7 +156,7 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
 
 
                 SqlCeDataReader reader = command.ExecuteReader();
@@ -194,10 +194,10 @@ namespace MustahsilWin
         /// True when at least one crate row has this key and barcode. Returns false on empty input
         /// or any error.
         /// </summary>
-        public static bool MustahsilKasaKaydiVarmi(string TAKIPGUD, string BARKOD)
+        public static bool MustahsilKasaKaydiVarmi(string TAKIPGUID, string BARKOD)
         {
             bool donecek = false;
-            if (TAKIPGUD == "" || BARKOD == "")
+            if (TAKIPGUID == "" || BARKOD == "")
                 return false;
 
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ConnectionString);
@@ -210,7 +210,7 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
                 command.Parameters.AddWithValue("@BARKOD", BARKOD);
 
 
@@ -247,10 +247,10 @@ namespace MustahsilWin
         /// <summary>
         /// Deletes every crate row matching the key and barcode, so duplicates are all removed.
         /// </summary>
-        public static bool MustahsilKasaKaydiSil(string TAKIPGUD, string BARKOD)
+        public static bool MustahsilKasaKaydiSil(string TAKIPGUID, string BARKOD)
         {
             bool donecek = false;
-            if (TAKIPGUD == "" || BARKOD == "")
+            if (TAKIPGUID == "" || BARKOD == "")
                 return false;
 
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ConnectionString);
@@ -263,7 +263,7 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
                 command.Parameters.AddWithValue("@BARKOD", BARKOD);
                 command.ExecuteNonQuery();
                 donecek = true;
@@ -670,7 +670,7 @@ namespace MustahsilWin
         /// <summary>
         /// True only when a header with this key has YAZDIRILDIMI = 1. Any error yields false.
         /// </summary>
-        public static bool MustahsilMasterYazdirilmismi(string TAKIPGUD)
+        public static bool MustahsilMasterYazdirilmismi(string TAKIPGUID)
         {
             bool donecek = false;
 
@@ -684,7 +684,7 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
 
 
                 SqlCeDataReader reader = command.ExecuteReader();
@@ -720,7 +720,7 @@ namespace MustahsilWin
         /// Returns the IMZA column of the first header found, or null when no row matches or an
         /// error occurs.
         /// </summary>
-        public static byte[] MustahsilMasterImzaKaydi(string TAKIPGUD)
+        public static byte[] MustahsilMasterImzaKaydi(string TAKIPGUID)
         {
             byte[] donecek = null;
 
@@ -734,7 +734,7 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
 
 
                 SqlCeDataReader reader = command.ExecuteReader();
@@ -772,7 +772,7 @@ namespace MustahsilWin
         /// <summary>
         /// True when a local header with this key exists. Any error also yields false.
         /// </summary>
-        public static bool MustahsilMasterKaydiVarmi(string TAKIPGUD)
+        public static bool MustahsilMasterKaydiVarmi(string TAKIPGUID)
         {
             bool donecek = false;
 
@@ -786,7 +786,7 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
 
 
                 SqlCeDataReader reader = command.ExecuteReader();
@@ -823,7 +823,7 @@ namespace MustahsilWin
         /// <summary>
         /// True when a detail line exists under this header key with this line key.
         /// </summary>
-        public static bool MustahsilDetayKaydiVarmi(string MASTERTAKIPGUD, string TAKIPGUD)
+        public static bool MustahsilDetayKaydiVarmi(string MASTERTAKIPGUID, string TAKIPGUID)
         {
             bool donecek = false;
 
@@ -837,8 +837,8 @@ namespace MustahsilWin
 
 
                 SqlCeCommand command = new SqlCeCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@MASTERTAKIPGUID", MASTERTAKIPGUD);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@MASTERTAKIPGUID", MASTERTAKIPGUID);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
 
 
                 SqlCeDataReader reader = command.ExecuteReader();
@@ -877,7 +877,7 @@ namespace MustahsilWin
         /// Same existence check against the ERP table. A failed ERP connection reads as "not
         /// found".
         /// </summary>
-        public static bool MustahsilMasterKaydiVarmiERP(string TAKIPGUD)
+        public static bool MustahsilMasterKaydiVarmiERP(string TAKIPGUID)
         {
             bool donecek = false;
 
@@ -891,7 +891,7 @@ namespace MustahsilWin
 
 
                 SqlCommand command = new SqlCommand(SQLST, conn);
-                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUD);
+                command.Parameters.AddWithValue("@TAKIPGUID", TAKIPGUID);
 
 
                 SqlDataReader reader = command.ExecuteReader();

@@ -119,7 +119,7 @@ namespace MustahsilWin.Tablolar
     /// Looks a trigger up by name in sysobjects (type 'TR'). A null name is sent as DBNull and
     /// matches nothing. Errors return false.
     /// </summary>
-    public static bool triggerVarmi(string triggderAdi)
+    public static bool triggerVarmi(string triggerAdi)
     {
         SqlConnection baglanti = new SqlConnection(frmGiris.ConnectionStringERP);
         try
@@ -127,7 +127,7 @@ namespace MustahsilWin.Tablolar
             baglanti.Open();
             string sorgu = "SET DATEFORMAT ymd SELECT * FROM dbo.sysobjects WHERE Name = @Ad AND type = 'TR'";
             SqlCommand komut = new SqlCommand(sorgu, baglanti);
-            komut.Parameters.AddWithValue("@Ad", (object)triggderAdi ?? DBNull.Value);
+            komut.Parameters.AddWithValue("@Ad", (object)triggerAdi ?? DBNull.Value);
             SqlDataReader okuyucu = komut.ExecuteReader();
             bool varmi = okuyucu.Read();
             okuyucu.Close();
@@ -214,7 +214,7 @@ namespace MustahsilWin.Tablolar
     /// True when a scalar or table function with this name is listed. Any error returns false, in
     /// which case the caller sends CREATE instead of ALTER.
     /// </summary>
-    public static bool fonksiyonVarmi(string fonsiyonAdi)
+    public static bool fonksiyonVarmi(string fonksiyonAdi)
     {
         SqlConnection baglanti = new SqlConnection(frmGiris.ConnectionStringERP);
         try
@@ -222,7 +222,7 @@ namespace MustahsilWin.Tablolar
             baglanti.Open();
             string sorgu = "SET DATEFORMAT ymd SELECT * FROM INFORMATION_SCHEMA.ROUTINES WHERE ROUTINE_TYPE = 'FUNCTION' AND SPECIFIC_NAME=@Ad";
             SqlCommand komut = new SqlCommand(sorgu, baglanti);
-            komut.Parameters.AddWithValue("@Ad", (object)fonsiyonAdi ?? DBNull.Value);
+            komut.Parameters.AddWithValue("@Ad", (object)fonksiyonAdi ?? DBNull.Value);
             SqlDataReader okuyucu = komut.ExecuteReader();
             bool varmi = okuyucu.Read();
             okuyucu.Close();

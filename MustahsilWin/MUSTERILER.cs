@@ -264,8 +264,8 @@ namespace MustahsilWin
                     // Every failure here, including a bad connection or a missing column, is
                     // reported to the user with this same message and blocks until the dialog is
                     // closed.
-                    frmMessageBox The_msg = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
-                    The_msg.ShowDialog();
+                    frmMessageBox fmb = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
+                    fmb.ShowDialog();
                 }
 
                 return Sonuc;
@@ -310,8 +310,8 @@ namespace MustahsilWin
                     Baglanti.Close();
                     Sonuc = "";
 
-                    frmMessageBox The_msg = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
-                    The_msg.ShowDialog();
+                    frmMessageBox fmb = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
+                    fmb.ShowDialog();
                 }
 
                 return Sonuc;
@@ -352,8 +352,8 @@ namespace MustahsilWin
                 {
                     Baglanti.Close();
                     Sonuc = "";
-                    frmMessageBox The_msg = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
-                    The_msg.ShowDialog();
+                    frmMessageBox fmb = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
+                    fmb.ShowDialog();
                 }
 
                 return Sonuc;
@@ -393,8 +393,8 @@ namespace MustahsilWin
                 {
                     Baglanti.Close();
                     Sonuc = "";
-                    frmMessageBox The_msg = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
-                    The_msg.ShowDialog();
+                    frmMessageBox fmb = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
+                    fmb.ShowDialog();
                 }
 
                 return Sonuc;
@@ -439,8 +439,8 @@ namespace MustahsilWin
                 {
                     Baglanti.Close();
                     Sonuc = "";
-                    frmMessageBox The_msg = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
-                    The_msg.ShowDialog();
+                    frmMessageBox fmb = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
+                    fmb.ShowDialog();
                 }
                 return Sonuc;
             }
@@ -483,8 +483,8 @@ namespace MustahsilWin
                 Baglanti.Close();
                 Sonuc = DateTime.Today;
 
-                frmMessageBox The_msg = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
-                The_msg.ShowDialog();
+                frmMessageBox fmb = new frmMessageBox("Versiyon uyuşmazlığı!\n Lütfen Norvelia ile irtibata geçip sorunu bildirin.");
+                fmb.ShowDialog();
             }
             return Sonuc;
         }

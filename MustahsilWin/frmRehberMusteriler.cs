@@ -83,12 +83,12 @@ namespace MustahsilWin
                 try
                 {
                     con.Open();
-                    SqlCeCommand da = new SqlCeCommand(sql, con);
+                    SqlCeCommand komut = new SqlCeCommand(sql, con);
                     foreach (KeyValuePair<string, string> parametre in parametreler)
                     {
-                        da.Parameters.AddWithValue(parametre.Key, parametre.Value);
+                        komut.Parameters.AddWithValue(parametre.Key, parametre.Value);
                     }
-                    SqlCeDataReader dr = da.ExecuteReader();
+                    SqlCeDataReader dr = komut.ExecuteReader();
                     // The list is cleared only after the reader opens. A query that throws leaves
                     // the previous results on screen.
                     lvListeMusteriler.Items.Clear();
@@ -134,12 +134,12 @@ namespace MustahsilWin
                 try
                 {
                     con.Open();
-                    SqlCommand da = new SqlCommand(sql, con);
+                    SqlCommand komut = new SqlCommand(sql, con);
                     foreach (KeyValuePair<string, string> parametre in parametreler)
                     {
-                        da.Parameters.AddWithValue(parametre.Key, parametre.Value);
+                        komut.Parameters.AddWithValue(parametre.Key, parametre.Value);
                     }
-                    SqlDataReader dr = da.ExecuteReader();
+                    SqlDataReader dr = komut.ExecuteReader();
                     lvListeMusteriler.Items.Clear();
                     while (dr.Read())
                     {
@@ -203,8 +203,8 @@ namespace MustahsilWin
 
                     if(MUSTERIKODU !="")
                     {
-                        frmMessageBox frmMst = new frmMessageBox("Adı Soyadı :" + UNVANI + "\nTC Kimlik Numarası:" + TCKN + "\nolan Kaydı seçtiniz. Doğru ise OK deyip devam ediniz. Değilse vazgeçebilirsiniz.");
-                        frmMst.ShowDialog();
+                        frmMessageBox fmb = new frmMessageBox("Adı Soyadı :" + UNVANI + "\nTC Kimlik Numarası:" + TCKN + "\nolan Kaydı seçtiniz. Doğru ise OK deyip devam ediniz. Değilse vazgeçebilirsiniz.");
+                        fmb.ShowDialog();
                         if(frmMessageBox.GELENCEVAP=="OK")
                         {
                             txtKod.Text = MUSTERIKODU;
@@ -375,8 +375,8 @@ namespace MustahsilWin
 
                         if (MUSTERIKODU != "")
                         {
-                            frmMessageBox frmMst = new frmMessageBox("Adı Soyadı :" + UNVANI + "\nTC Kimlik Numarası:" + TCKN + "\nolan Kaydı seçtiniz. Doğru ise OK deyip devam ediniz. Değilse vazgeçebilirsiniz.");
-                            frmMst.ShowDialog();
+                            frmMessageBox fmb = new frmMessageBox("Adı Soyadı :" + UNVANI + "\nTC Kimlik Numarası:" + TCKN + "\nolan Kaydı seçtiniz. Doğru ise OK deyip devam ediniz. Değilse vazgeçebilirsiniz.");
+                            fmb.ShowDialog();
                             if (frmMessageBox.GELENCEVAP == "OK")
                             {
                                 txtKod.Text = MUSTERIKODU;

@@ -56,9 +56,9 @@ namespace MustahsilWin.Tablolar
     /// Adds to an existing table each column of its CREATE TABLE script that it does not have,
     /// one ALTER TABLE ... ADD each, with the type the script gives it.
     /// </summary>
-    public static void eksikKolonlariEkle(string TabloAdi, string tablo)
+    public static void eksikKolonlariEkle(string TabloAdi, string tabloBetigi)
     {
-        foreach (string satir in tablo.Split('\n'))
+        foreach (string satir in tabloBetigi.Split('\n'))
         {
             string kolon = satir.Trim();
             if (kolon.StartsWith("[") && kolon.EndsWith(",") && !kolonVarmi(TabloAdi, kolon.Substring(1, kolon.IndexOf(']') - 1)))

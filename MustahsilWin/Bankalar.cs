@@ -35,7 +35,6 @@ namespace MustahsilWin
 
                 catch (SqlCeException ex)
                 {
-                    string s = ex.ToString();
                     baglan.Close();
                     Donus = false;
                 }

@@ -38,7 +38,6 @@ namespace MustahsilWin
 
                 catch (SqlCeException ex)
                 {
-                    string s = ex.ToString();
                     baglan.Close();
                     Donus = false;
                 }

@@ -43,7 +43,6 @@ namespace MustahsilWin
 
                 catch (SqlCeException ex)
                 {
-                    string s = ex.ToString();
                     baglan.Close();
                     Donus = false;
                 }

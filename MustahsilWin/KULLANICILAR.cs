@@ -39,7 +39,6 @@ namespace MustahsilWin
 
                 catch (SqlCeException ex)
                 {
-                    string s = ex.Message.ToString();
                     baglan.Close();
                     Donus = false;
                 }

@@ -70,7 +70,6 @@ namespace MustahsilWin
 
 
 
-                string hata = ex.ToString();
                 conn.Close();
                 donecek = false;
             }
@@ -393,7 +392,6 @@ namespace MustahsilWin
 
 
 
-                string hata = ex.ToString();
                 
                 conn.Close();
                 donecek = false;
@@ -483,7 +481,6 @@ namespace MustahsilWin
 
 
 
-                string hata = ex.ToString();
 
                 conn.Close();
                 donecek = false;
@@ -562,7 +559,7 @@ namespace MustahsilWin
                     // become dots so a sum read as "12,5" under a comma-decimal culture is written
                     // as 12.5. FIRE is always set to 0 here, whatever the detail lines hold.
                     // Single quotes in the key are doubled, and a null key becomes ''.
-                    String CMDLINESTR = "UPDATE MUSTAHSILMASTER SET BRUTKG=" + BRUTKG.ToString().Replace(",", ".") + ",KASAADEDI = " + KASAADEDI.ToString().Replace(",", ".") + ", DARA = " + DARA.ToString().Replace(",", ".") + ", FIRE = 0, NETKG = " + NETKG.ToString().Replace(",", ".") + ", NETTUTAR = " + NETTUTAR.ToString().Replace(",", ".") + " where TAKIPGUID='" + (MASTERTAKIPGUID ?? "").Replace("'", "''") + "'";
+                    String CMDLINESTR = "UPDATE MUSTAHSILMASTER SET BRUTKG=" + BRUTKG.Replace(",", ".") + ",KASAADEDI = " + KASAADEDI.Replace(",", ".") + ", DARA = " + DARA.Replace(",", ".") + ", FIRE = 0, NETKG = " + NETKG.Replace(",", ".") + ", NETTUTAR = " + NETTUTAR.Replace(",", ".") + " where TAKIPGUID='" + (MASTERTAKIPGUID ?? "").Replace("'", "''") + "'";
                     donecek = MustahsilOP.SQLCalistir(CMDLINESTR, false);
                 }
             }
@@ -639,7 +636,7 @@ namespace MustahsilWin
                 {
                     // Same text-built update as the local version. Commas become dots, FIRE is
                     // forced to 0, and quotes in the key are doubled.
-                    String CMDLINESTR = "UPDATE ZZZ_MUSTAHSILMASTER SET BRUTKG=" + BRUTKG.ToString().Replace(",", ".") + ",KASAADEDI = " + KASAADEDI.ToString().Replace(",", ".") + ", DARA = " + DARA.ToString().Replace(",", ".") + ", FIRE = 0, NETKG = " + NETKG.ToString().Replace(",", ".") + ", NETTUTAR = " + NETTUTAR.ToString().Replace(",", ".") + " where TAKIPGUID='" + (MASTERTAKIPGUID ?? "").Replace("'", "''") + "'";
+                    String CMDLINESTR = "UPDATE ZZZ_MUSTAHSILMASTER SET BRUTKG=" + BRUTKG.Replace(",", ".") + ",KASAADEDI = " + KASAADEDI.Replace(",", ".") + ", DARA = " + DARA.Replace(",", ".") + ", FIRE = 0, NETKG = " + NETKG.Replace(",", ".") + ", NETTUTAR = " + NETTUTAR.Replace(",", ".") + " where TAKIPGUID='" + (MASTERTAKIPGUID ?? "").Replace("'", "''") + "'";
                     donecek = MustahsilOP.SQLCalistirERP(CMDLINESTR, false);
                 }
             }

@@ -91,8 +91,7 @@ namespace MustahsilWin
                 }
                 catch (SqlCeException exception)
                 {
-                    // The message is captured but not surfaced; callers only see the false return.
-                    string st = exception.Message.ToString();
+                    // The error is not surfaced; callers only see the false return.
                     Baglanti.Close();
                     Sonuc = false;
                 }
@@ -174,7 +173,7 @@ namespace MustahsilWin
                 SqlCeDataReader dr = Komut.ExecuteReader();
                 if (dr.Read())
                 {
-                    Sonuc = true; ;
+                    Sonuc = true;
                 }
                 dr.Close();
                 Baglanti.Close();
@@ -206,7 +205,7 @@ namespace MustahsilWin
                 SqlDataReader dr = Komut.ExecuteReader();
                 if (dr.Read())
                 {
-                    Sonuc = true; ;
+                    Sonuc = true;
                 }
                 dr.Close();
                 Baglanti.Close();
@@ -479,7 +478,6 @@ namespace MustahsilWin
             catch (SqlCeException exception)
             {
 
-                string st = exception.Message.ToString();
                 Baglanti.Close();
                 Sonuc = DateTime.Today;
 
@@ -503,7 +501,7 @@ namespace MustahsilWin
                 SqlCeDataReader dr = Komut.ExecuteReader();
                 if (dr.Read())
                 {
-                    Sonuc = int.Parse(dr["SONUC"].ToString()); ;
+                    Sonuc = int.Parse(dr["SONUC"].ToString());
                 }
                 dr.Close();
                 Baglanti.Close();

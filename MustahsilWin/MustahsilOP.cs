@@ -60,7 +60,7 @@ namespace MustahsilWin
             catch (SqlCeException ex)
             {
                 durum = false;
-                frmMessageBox fmb = new frmMessageBox(ex.Message.ToString());
+                frmMessageBox fmb = new frmMessageBox(ex.Message);
                 fmb.ShowDialog();
 
             }
@@ -83,7 +83,7 @@ namespace MustahsilWin
             catch (SqlCeException ex)
             {
                 durum = false;
-                frmMessageBox fmb = new frmMessageBox(ex.Message.ToString());
+                frmMessageBox fmb = new frmMessageBox(ex.Message);
                 fmb.ShowDialog();
             }
 
@@ -465,8 +465,7 @@ namespace MustahsilWin
 
         public static void KullanicilariCek()
         {
-            DataSet ds = new DataSet();
-            ds = ws.KullaniciListesi(frmGiris.appSifre);
+            DataSet ds = ws.KullaniciListesi(frmGiris.appSifre);
 
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -499,8 +498,7 @@ namespace MustahsilWin
 
         private static void BankalariCek()
         {
-            DataSet ds = new DataSet();
-            ds = ws.BankaListesi(frmGiris.appSifre);
+            DataSet ds = ws.BankaListesi(frmGiris.appSifre);
 
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -529,8 +527,7 @@ namespace MustahsilWin
 
         private static void BankaSubeleriniCek()
         {
-            DataSet ds = new DataSet();
-            ds = ws.BankaSubeListesi(frmGiris.appSifre);
+            DataSet ds = ws.BankaSubeListesi(frmGiris.appSifre);
 
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -559,8 +556,7 @@ namespace MustahsilWin
 
         private static void BolgeleriCek()
         {
-            DataSet ds = new DataSet();
-            ds = ws.BolgeListesi(frmGiris.appSifre);
+            DataSet ds = ws.BolgeListesi(frmGiris.appSifre);
 
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -586,8 +582,7 @@ namespace MustahsilWin
 
         private static void MusterileriCek(DateTime SONTARIH)
         {
-            DataSet ds = new DataSet();
-            ds = ws.MustahsilListesi(frmGiris.appSifre, SONTARIH);
+            DataSet ds = ws.MustahsilListesi(frmGiris.appSifre, SONTARIH);
 
             DataTable dt = ds.Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)

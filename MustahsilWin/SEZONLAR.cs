@@ -33,7 +33,6 @@ namespace MustahsilWin {
                     Baglanti.Close();
                     if ( i > 0 ) Sonuc = true; else Sonuc = false;
                 } catch ( SqlCeException exception ) {
-                    string st = exception.ToString();
                     Baglanti.Close();
                     Sonuc = false;
                 }
@@ -69,7 +68,7 @@ namespace MustahsilWin {
                 Komut.Parameters.AddWithValue( "@SEZONKODU", SEZONKODU ?? "" );
                 SqlCeDataReader dr = Komut.ExecuteReader();
                 if ( dr.Read() ) {
-                    Sonuc = true; ;
+                    Sonuc = true;
                 }
                 dr.Close();
                 Baglanti.Close();

@@ -86,7 +86,7 @@ namespace MustahsilWin
 			catch (Exception ex)
 			{
 				sqlCeConnection.Close();
-				new frmMessageBox(ex.Message.ToString()).ShowDialog();
+				new frmMessageBox(ex.Message).ShowDialog();
 			}
 		}
 
